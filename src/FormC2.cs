@@ -148,10 +148,10 @@ namespace DiaConvNET
 			// cmdxClear
 			// 
 			this.cmdxClear.ActiveBackColor = System.Drawing.SystemColors.ControlText;
-			this.cmdxClear.ActiveForeColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(192)), ((System.Byte)(192)));
-			this.cmdxClear.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(192)), ((System.Byte)(192)));
+			this.cmdxClear.ActiveForeColor = System.Drawing.Color.FromArgb(255, 192, 192);
+			this.cmdxClear.BackColor = System.Drawing.Color.FromArgb(255, 192, 192);
 			this.cmdxClear.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.cmdxClear.DisabledBackColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(192)), ((System.Byte)(192)));
+			this.cmdxClear.DisabledBackColor = System.Drawing.Color.FromArgb(255, 192, 192);
 			this.cmdxClear.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular);
 			this.cmdxClear.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.cmdxClear.Image = ((System.Drawing.Image)(resources.GetObject("cmdxClear.Image")));
@@ -162,7 +162,7 @@ namespace DiaConvNET
 			// 
 			// txtHelp
 			// 
-			this.txtHelp.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(224)), ((System.Byte)(224)), ((System.Byte)(224)));
+			this.txtHelp.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
 			this.txtHelp.Location = new System.Drawing.Point(8, 200);
 			this.txtHelp.Multiline = true;
 			this.txtHelp.ReadOnly = true;
@@ -185,7 +185,7 @@ namespace DiaConvNET
 			// 
 			// FormC2
 			// 
-			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(192)), ((System.Byte)(192)));
+			this.BackColor = System.Drawing.Color.FromArgb(255, 192, 192);
 			this.Controls.Add(this.label5);
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.txtHelp);

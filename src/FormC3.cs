@@ -192,7 +192,7 @@ namespace DiaConvNET
 			// 
 			// txtHelp
 			// 
-			this.txtHelp.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(224)), ((System.Byte)(224)), ((System.Byte)(224)));
+			this.txtHelp.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
 			this.txtHelp.Location = new System.Drawing.Point(8, 200);
 			this.txtHelp.Multiline = true;
 			this.txtHelp.ReadOnly = true;
@@ -203,7 +203,7 @@ namespace DiaConvNET
 			// 
 			// FormC3
 			// 
-			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(192)), ((System.Byte)(255)));
+			this.BackColor = System.Drawing.Color.FromArgb(192, 192, 255);
 			this.Controls.Add(this.txtHelp);
 			this.Controls.Add(this.cbPlasma);
 			this.Controls.Add(this.cmdxConv3);
