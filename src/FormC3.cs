@@ -32,8 +32,9 @@ namespace DiaConvNET
 		double f1;
 		double f2;
 		/// <summary>
-		/// f2x is the glucose in mg/dL as shown or entered; f2 is the same value without the plasma
-		/// factor, which the HbA1c formula uses.
+		/// From the mg/dL and mmol/L boxes, f2x is the glucose in mg/dL as shown or entered and f2 the
+		/// same value without the plasma factor, which the HbA1c formula uses; from the HbA1c box,
+		/// f2x is the formula's value and f2 the one shown.
 		/// </summary>
 		double f2x;
 		double f3;
